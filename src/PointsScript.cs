@@ -23,10 +23,9 @@ public class PointsScript : MonoBehaviour
     {
         elapsedTime = elapsedTime + Time.deltaTime;
 
-        // The clock comes from Time.time, so it counts from startup; elapsedTime is accumulated
-        // but the display does not use it.
-        int minutes = Mathf.FloorToInt(Time.time / 60);
-        int seconds = Mathf.FloorToInt(Time.time % 60);
+        // The clock comes from elapsedTime, so it starts at 00:00 whenever the scene is loaded.
+        int minutes = Mathf.FloorToInt(elapsedTime / 60);
+        int seconds = Mathf.FloorToInt(elapsedTime % 60);
 
         // The format string uses only the first two arguments, so punten is not shown here.
         tijdTekst.text = string.Format("{0:00}:{1:00}" + System.Environment.NewLine, minutes, seconds, punten);
