@@ -14,12 +14,17 @@ using UnityEngine.UI;
 
 public static class Program
 {
+    static bool quit;
+
+    static Program()
+    {
+        Application.quitting += () => quit = true;
+        AudioSource.playStateChanged += s => Console.WriteLine($"sound {(s.isPlaying ? "started" : "stopped")}: {s.name} ({s.clip?.name})");
+    }
+
     public static void Main(string[] args)
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("nl-NL");
-        bool quit = false;
-        Application.quitting += () => quit = true;
-        AudioSource.playStateChanged += s => Console.WriteLine($"sound {(s.isPlaying ? "started" : "stopped")}: {s.name} ({s.clip?.name})");
         Scenes.Register();
         SceneManager.LoadScene(args.Length > 0 ? int.Parse(args[0]) : 0);
         Engine.Frame();
@@ -46,11 +51,11 @@ public static class Program
         .Where(c => c is TextMeshProUGUI || c is InputField)
         .ToDictionary(c => c, c => c is InputField f ? f.text : ((TextMeshProUGUI)c).text);
 
-    static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
+    public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    static void Run(string[] words)
+    public static void Run(string[] words)
     {
         string arg = words.Length > 1 ? words[1] : "";
         switch (words[0])
@@ -65,7 +70,9 @@ public static class Program
                 Input.Release(key);
                 break;
             case "axis":
-                Input.SetAxis(arg, Number(words[2]));
+                string axis = string.Join(' ', words.Skip(1));
+                int cut = axis.LastIndexOf(' ');
+                Input.SetAxis(axis.Substring(0, cut), Number(axis.Substring(cut + 1)));
                 break;
             case "click":
                 Physics.pointed = Find(arg);

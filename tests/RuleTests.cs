@@ -1,0 +1,85 @@
+// The rules, branches and error paths that the jobs rest on and no job test takes.
+using TMPro;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class RuleTests
+{
+    static string Text(string name) => Get<TextMeshProUGUI>(name).text;
+
+    [Fact]
+    public void Typewriter_writes_a_rich_text_tag_at_once_and_a_lone_bracket_ends_the_line()
+    {
+        Start();
+        Manager.messages[0].message = new[] { "<b>ab</b>", "a<bc" };
+        while (!Shown("DialoogBalk")) Engine.Frame();
+        Assert.Equal("<b>a", Text("DialoogTekst"));
+        Do("wait 0.05");
+        Assert.Equal("<b>ab", Text("DialoogTekst"));
+        Do("wait 0.05");
+        Assert.Equal("<b>ab</b>", Text("DialoogTekst"));
+        Assert.True(Shown("Verder"));
+        Do("key Space");
+        Assert.Equal("a", Text("DialoogTekst"));
+        Do("wait 0.05");
+        Assert.Equal("a<bc", Text("DialoogTekst"));
+        Assert.True(Shown("Verder"));
+    }
+
+    [Fact]
+    public void RestrictAngle_maps_to_minus_180_to_180_then_clamps()
+    {
+        Assert.Equal(-10f, PlayerController.RestrictAngle(350, -85, 85));
+        Assert.Equal(85f, PlayerController.RestrictAngle(100, -85, 85));
+        Assert.Equal(-85f, PlayerController.RestrictAngle(260, -85, 85));
+        Assert.Equal(85f, PlayerController.RestrictAngle(-200, -85, 85));
+        Assert.Equal(30f, PlayerController.RestrictAngle(30, -85, 85));
+    }
+
+    [Fact]
+    public void Wrong_answers_give_their_own_blocks_and_no_points()
+    {
+        Start(1);
+        Do("wait 2.1");
+        Read();
+        FillReactor();
+        Do("key Alpha2", "key Alpha3", "wait 7", "button Antwoord3");
+        Assert.Equal(21, Manager.index);
+        Read();
+        Do("button RoerderOpen", "button BodemklepOpen", "button RondpompOpen", "type InputDosering 5", "button Doseren", "wait 10", "button Antwoord1");
+        Assert.Equal(24, Manager.index);
+        Assert.Equal(0, PointsScript.punten);
+    }
+
+    [Fact]
+    public void Fire_explodes_past_eight_and_the_killer_then_leaves_it()
+    {
+        Start();
+        var fire = Get<VuurScript>("Vuur");
+        Do("key Alpha2", "key Alpha3", "wait 6", "type InputDosering 5", "button Doseren", "wait 8.5");
+        string printed = Do("wait 119.7");
+        Assert.Equal(8, fire.dangerNumber);
+        Assert.False(fire.explosie);
+        Assert.DoesNotContain("(explosie)", printed);
+        printed = Do("wait 15");
+        Assert.True(fire.explosie);
+        Assert.Contains("sound started: SoundFX(Clone) (explosie)", printed);
+        Assert.True(Get<AudioSource>("VuurBron").isPlaying && Get<AudioSource>("VuurBron").loop);
+        Do("button KillerOpen", "wait 4");
+        Assert.True(Get<KillerKlepRegelaarScript>("KillerKlepRegelaar").Killer);
+        Assert.Equal(8, fire.dangerNumber);
+    }
+
+    [Fact]
+    public void Clock_starts_again_after_a_reload()
+    {
+        Start();
+        Do("wait 5");
+        Assert.Equal("00:05", Text("TijdTekst").Trim());
+        Do("button Opnieuw");
+        Assert.Equal("00:00", Text("TijdTekst").Trim());
+        Do("wait 2");
+        Assert.Equal("00:02", Text("TijdTekst").Trim());
+    }
+}
