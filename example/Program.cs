@@ -41,15 +41,16 @@ public static class Program
                 Console.WriteLine("? " + line + " (" + e.Message + ")");
             }
             var now = Texts();
-            foreach (var t in now.Where(t => !texts.TryGetValue(t.Key, out string old) || old != t.Value).Where(t => t.Key.gameObject.activeInHierarchy))
-                Console.WriteLine(t.Key.name + ": " + t.Value.TrimEnd());
+            foreach (var t in now.Where(t => (!texts.TryGetValue(t.Key, out string old) || old != t.Value) && Find(t.Key).activeInHierarchy))
+                Console.WriteLine(t.Key + ": " + t.Value.TrimEnd());
             texts = now;
         }
     }
 
-    static Dictionary<Component, string> Texts() => Engine.Objects.SelectMany(o => o.GetComponents<Component>())
-        .Where(c => c is TextMeshProUGUI || c is InputField)
-        .ToDictionary(c => c, c => c is InputField f ? f.text : ((TextMeshProUGUI)c).text);
+    /// <summary>The text of each text and input field, by object name.</summary>
+    static Dictionary<string, string> Texts() => Engine.Objects.SelectMany(o => o.GetComponents<Component>())
+        .Where(c => c is TextMeshProUGUI || c is InputField).GroupBy(c => c.name)
+        .ToDictionary(g => g.Key, g => g.Last() is InputField f ? f.text : ((TextMeshProUGUI)g.Last()).text);
 
     public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
 
