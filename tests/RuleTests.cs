@@ -75,8 +75,8 @@ public class RuleTests
     public void Clock_starts_again_after_a_reload()
     {
         Start();
-        Do("wait 5");
-        Assert.Equal("00:05", Text("TijdTekst").Trim());
+        Do("wait 61.5");
+        Assert.Equal("01:01", Text("TijdTekst").Trim());
         Do("button Opnieuw");
         Assert.Equal("00:00", Text("TijdTekst").Trim());
         Do("wait 2");
