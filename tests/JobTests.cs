@@ -13,7 +13,6 @@ using static Play;
 
 public class JobTests
 {
-    static string Text(string name) => Get<TextMeshProUGUI>(name).text;
     static string Field(string name) => Get<InputField>(name).text;
     static string Sprite(string name) => Get<Image>(name).sprite.name;
     static bool Playing(string name) => Get<AudioSource>(name).isPlaying;

@@ -2,6 +2,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -47,6 +48,7 @@ public static class Play
     public static T Get<T>(string name) => Program.Find(name).GetComponent<T>();
     public static DialogueManager Manager => Get<DialogueManager>("DialogueManager");
     public static bool Shown(string name) => Obj(name).activeInHierarchy;
+    public static string Text(string name) => Get<TextMeshProUGUI>(name).text;
 
     /// <summary>Reads the shown block to its end with Space.</summary>
     public static void Read()

@@ -1,13 +1,10 @@
 // The rules, branches and error paths that the jobs rest on and no job test takes.
-using TMPro;
 using UnityEngine;
 using Xunit;
 using static Play;
 
 public class RuleTests
 {
-    static string Text(string name) => Get<TextMeshProUGUI>(name).text;
-
     [Fact]
     public void Typewriter_writes_a_rich_text_tag_at_once_and_a_lone_bracket_ends_the_line()
     {
