@@ -64,6 +64,7 @@ public class BodemKlepRegelaarScript : MonoBehaviour
         if (knop_open.GetComponent<Image>().sprite != sprite_open)
         {
             aan = false;
+            BodemKlepStaatAan = false;
         }
         // Flow needs three conditions at once: valve open, circulation pump on, drain valve
         // closed.

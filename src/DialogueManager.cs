@@ -59,6 +59,7 @@ public class DialogueManager : MonoBehaviour
         dialoogBalk.SetActive(true);
         textComponent.text = string.Empty;
         activeLine = 0;
+        StopAllCoroutines();
         StartCoroutine(TypeLine());
     }
 
@@ -109,6 +110,7 @@ public class DialogueManager : MonoBehaviour
         {
             activeLine++;
             textComponent.text = string.Empty;
+            StopAllCoroutines();
             StartCoroutine(TypeLine());
         }
 

@@ -25,6 +25,16 @@ public class RuleTests
     }
 
     [Fact]
+    public void An_answer_while_the_question_types_stops_its_typing()
+    {
+        Start(1);
+        Do("wait 2.1");
+        Read();
+        Do("button DrainklepTonen", "button DrainDicht", "key Alpha2", "key Alpha3", "key Alpha1", "wait 23.3", "button Antwoord1", "wait 3");
+        Assert.Equal(Manager.messages[20].message[0], Text("DialoogTekst"));
+    }
+
+    [Fact]
     public void RestrictAngle_maps_to_minus_180_to_180_then_clamps()
     {
         Assert.Equal(-10f, PlayerController.RestrictAngle(350, -85, 85));
@@ -47,6 +57,17 @@ public class RuleTests
         Do("button RoerderOpen", "button BodemklepOpen", "button RondpompOpen", "type InputDosering 5", "button Doseren", "wait 10", "button Antwoord1");
         Assert.Equal(24, Manager.index);
         Assert.Equal(0, PointsScript.punten);
+    }
+
+    [Fact]
+    public void A_drain_reset_closes_the_bottom_valve_for_the_pump()
+    {
+        Start(1);
+        FillReactor();
+        Do("button BodemklepOpen", "button RondpompOpen", "wait 1", "button DrainOpen", "wait 3", "button DrainDicht", "key Alpha1", "wait 24", "button RondpompOpen", "wait 1");
+        Assert.False(Get<BodemKlepRegelaarScript>("BodemKlepRegelaar").BodemKlepStaatAan);
+        Assert.False(Get<RondpompScript>("Rondpomp").RondpompStaatAan);
+        Assert.Equal(0f, Get<com.zibra.liquid.Manipulators.ZibraLiquidEmitter>("EmitterReactor").VolumePerSimTime);
     }
 
     [Fact]
