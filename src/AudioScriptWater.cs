@@ -122,7 +122,7 @@ public class AudioScriptWater : MonoBehaviour
             }
         }
         
-        else if(doseer.GetComponent<DoseringScript>().DoserenGelukt)
+        else
         {
             audioSourceWaterDoseren.Stop();
         }

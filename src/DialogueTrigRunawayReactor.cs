@@ -165,13 +165,12 @@ public class DialogueTrigRunawayReactor : MonoBehaviour
             rechterklep.GetComponent<Renderer>().material = glasMat;
             onderdelen.SetActive(false);
         }
-        else if(manager.index == 9 && !dialoogBalk.activeSelf || (manager.index == 9 && manager.activeLine == 8) && (Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift)))
+        else if(manager.index == 9 && !dialoogBalk.activeSelf || ((manager.index == 9 || manager.index == 10) && manager.activeLine == 8) && (Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift)))
         {
             rechterklep.GetComponent<Renderer>().material = glasMat;
             onderdelen.SetActive(false);
-            // Jumps straight to dialogue 10 so the tour can be left without another click.
-            manager.index = 10;
-            manager.StartDialogue();
+            // The same Shift makes DialogueTriggerBesturing start dialogue 10 two seconds later,
+            // whichever of the two scripts runs first (index 10 if it ran before this one).
         }
         RaycastHit hit;
         // Rays reach 100 units; parts further from the camera cannot be clicked.

@@ -66,7 +66,7 @@ public class DrainKlepRegelaarScript : MonoBehaviour
             //Wanneer de vloeistof pijp leeg is dan stop deze met de vloeistof deleten zodat deze weer goed kan vloeien
             if (emitterD1.CreatedParticlesTotal - voidD1.DeletedParticleCountTotal < 10000)
             {
-                voidD1.DeletePercentage = 1;
+                voidD1.DeletePercentage = 0;
                 VloeistofD1.SetActive(false);
             }
             // Thresholds differ per pipe: 10000 for D1, 100 for D2, 5 for the reactor.

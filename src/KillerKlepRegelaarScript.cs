@@ -135,6 +135,7 @@ public class KillerKlepRegelaarScript : MonoBehaviour
             image_uit.overrideSprite = sprite_OFF_aan;
 
             VloeistofC3.SetActive(false);
+            voidRechts.DeletePercentage = 0;
         }
     }
 }

@@ -72,8 +72,8 @@ public class KoelerRegelaarScript : MonoBehaviour
     //Vervolgens stelt deze de maxima en minima in waarbinnen de inputs mogen zitten
     public void BevestigingKlik()
     {
-        // Dots become commas before parsing, so parsing relies on a culture with a comma decimal
-        // separator.
+        // Dots become commas before parsing, and the value is read with a comma-decimal culture
+        // whatever the machine's culture is.
         string verandering = "";
         foreach (char c in inputKoeler.text.ToCharArray())
         {
@@ -90,12 +90,12 @@ public class KoelerRegelaarScript : MonoBehaviour
 
         // Input is clamped to 0..10; the field is only rewritten when out of range, so in-range
         // text keeps its original dot or comma.
-        if (float.Parse(verandering) > 10)
+        if (float.Parse(verandering, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) > 10)
         {
             inputKoeler.text = "10";
         }
 
-        else if (float.Parse(verandering) < 0)
+        else if (float.Parse(verandering, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) < 0)
         {
             inputKoeler.text = "0";
         }

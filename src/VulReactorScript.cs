@@ -44,7 +44,7 @@ public class VulReactorScript : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Keypad1) || Input.GetKeyDown(KeyCode.Alpha1))
         {
             // Key 1 while draining shows the warning, stops the player turning and cancels
-            // filling, yet the emitter still starts below.
+            // filling; the emitter starts only while filling.
             if (drainklep.GetComponent<DrainKlepRegelaarScript>().drainKlepAan == false && vullen == false)
             {
                 vullen = true;
@@ -58,7 +58,10 @@ public class VulReactorScript : MonoBehaviour
                 vullen = false;
                 ReactievatVol = false;
             }
-            emitterReactor.VolumePerSimTime = 0.005f;
+            if (vullen)
+            {
+                emitterReactor.VolumePerSimTime = 0.005f;
+            }
         }
         // Full at 6950 or more live particles; the emitter stops and the flag stays until drain
         // logic clears it.

@@ -48,9 +48,8 @@ public class VuurScript : MonoBehaviour
         if(doseren.GetComponent<DoseringScript>().DoserenGelukt && !koeler.GetComponent<KoelerRegelaarScript>().KoelerStaatAan && !killer.GetComponent<KillerKlepRegelaarScript>().Killer && Time.time > nextTime)
         {
             fireWorse = true;
-            Vuur();
-            // A ninth step sets explosie and pins dangerNumber at 8; Vuur already ran at 8, so the
-            // final stage is redrawn with explosie still false the first time.
+            // A ninth step sets explosie and pins dangerNumber at 8; Vuur then draws the stage
+            // after the explosion.
             dangerNumber++;
             if (dangerNumber > 8)
             {
@@ -61,6 +60,7 @@ public class VuurScript : MonoBehaviour
             {
                 Debug.Log("Gevaar erbij: " + dangerNumber);
             }      
+            Vuur();
             // Escalation repeats every fireTime seconds, for example at 10, 25 and 40 with the
             // defaults.
             nextTime = Time.time + fireTime;
@@ -69,7 +69,7 @@ public class VuurScript : MonoBehaviour
         }
         
         // fireOut is set once and never cleared, so the kill valve can only put out the fire a
-        // single time, and never after an explosion.
+        // single time, and never once explosie is set.
         if(killer.GetComponent<KillerKlepRegelaarScript>().Killer && !fireOut && !explosie)
         {
             fireOut = true;

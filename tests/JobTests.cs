@@ -1,4 +1,5 @@
 // One test a job of ../shared/JOBS.md, driven through the example's scenes as a user drives them.
+using System.Globalization;
 using System.Linq;
 using com.zibra.liquid.DataStructures;
 using com.zibra.liquid.Manipulators;
@@ -149,6 +150,8 @@ public class JobTests
         Assert.Equal(8, Manager.activeLine);
         Do("wait 0.2");
         Assert.Equal(0, Manager.activeLine);
+        Assert.False(Shown("Onderdelen"));
+        Assert.Equal("glas", Get<Renderer>("Rechterklep").material.name);
         ReadTo(3);
         Assert.True(Shown("Cirkel"));
         Assert.Equal("(-10.85, -3.28, 0)", Obj("Cirkel").transform.localPosition.ToString());
@@ -252,6 +255,8 @@ public class JobTests
         Assert.True(Get<VulReactorScript>("VulReactor").gewaarschuwd);
         Assert.False(Get<PlayerController>("Speler").rotating);
         Assert.Contains(Engine.Objects, o => o.name == "SoundFX(Clone)");
+        Do("wait 0.1");
+        Assert.Equal(0, Get<ZibraLiquidEmitter>("EmitterReactor").CreatedParticlesTotal);
     }
 
     [Fact]
@@ -363,6 +368,9 @@ public class JobTests
         Do("type InputKoeler 0", "button KoelerAan");
         Assert.False(Get<KoelerRegelaarScript>("KoelerRegelaar").KoelerStaatAan);
         Assert.False(Shown("VloeistofE1"));
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        Do("type InputKoeler 1.5", "button KoelerBevestigen");
+        Assert.Equal("1.5", Field("KoelerSP"));
     }
 
     [Fact]
@@ -389,6 +397,9 @@ public class JobTests
         Assert.True(Get<DoseringScript>("Dosering").DoserenGelukt);
         Assert.False(Shown("VloeistofA"));
         Assert.Equal(new Color(1f, 0.2f, 0.1f).ToString(), Get<ZibraLiquidMaterialParameters>("Reactorvloeistof").Color.ToString());
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        Do("type InputDosering 1.5", "button DoseringBevestigen");
+        Assert.Equal("1.5", Field("DoseringSP"));
     }
 
     [Fact]
@@ -406,6 +417,13 @@ public class JobTests
         Assert.Equal(0f, Get<ZibraLiquidEmitter>("EmitterRechts").VolumePerSimTime);
         Assert.Equal(0.1f, Get<ZibraLiquidSolverParameters>("Reactorvloeistof").MaximumVelocity);
         Assert.False(Shown("VloeistofB"));
+
+        Start();
+        Do("key Alpha3", "wait 1", "button KillerOpen", "button KillerDicht");
+        int deleted = Get<ZibraLiquidVoid>("VoidRechts").DeletedParticleCountTotal;
+        Do("wait 0.5");
+        Assert.False(Shown("VloeistofC3"));
+        Assert.Equal(deleted, Get<ZibraLiquidVoid>("VoidRechts").DeletedParticleCountTotal);
     }
 
     [Fact]
@@ -421,8 +439,8 @@ public class JobTests
         string printed = Do("wait 15.5");
         Assert.Equal(3, fire.dangerNumber);
         Assert.Contains("Gevaar erbij: 3", printed);
-        Assert.Equal(0.5f, Get<ZibraSmokeAndFireEmitter>("VuurEmitter").transform.localScale.x);
-        Assert.Contains("(beginVuur)", printed);
+        Assert.Equal(1f, Get<ZibraSmokeAndFireEmitter>("VuurEmitter").transform.localScale.x);
+        Assert.Contains("(woosh1)", printed);
         Do("type InputKoeler 5", "button KoelerAan", "wait 15");
         Assert.Equal(2, fire.dangerNumber);
         Do("wait 5.1");

@@ -71,7 +71,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void Fire_explodes_past_eight_and_the_killer_then_leaves_it()
+    public void Fire_explodes_at_eight_and_the_killer_leaves_it_once_explosie_is_set()
     {
         Start();
         var fire = Get<VuurScript>("Vuur");
@@ -79,11 +79,11 @@ public class RuleTests
         string printed = Do("wait 119.7");
         Assert.Equal(8, fire.dangerNumber);
         Assert.False(fire.explosie);
-        Assert.DoesNotContain("(explosie)", printed);
-        printed = Do("wait 15");
-        Assert.True(fire.explosie);
         Assert.Contains("sound started: SoundFX(Clone) (explosie)", printed);
         Assert.True(Get<AudioSource>("VuurBron").isPlaying && Get<AudioSource>("VuurBron").loop);
+        Do("wait 15");
+        Assert.True(fire.explosie);
+        Assert.Equal(0.5f, Get<com.zibra.smoke_and_fire.Manipulators.ZibraSmokeAndFireEmitter>("VuurEmitter").transform.localScale.x);
         Do("button KillerOpen", "wait 4");
         Assert.True(Get<KillerKlepRegelaarScript>("KillerKlepRegelaar").Killer);
         Assert.Equal(8, fire.dangerNumber);
