@@ -23,8 +23,8 @@ public class UIGridRenderer : Graphic
         height = rectTransform.rect.height;
         // A gridSize of zero on either axis makes the loops below run zero times, so no cells are
         // drawn.
-        cellWidth = width / (float)gridSize.x;
-        cellHeight = height / (float)gridSize.y;
+        cellWidth = width / gridSize.x;
+        cellHeight = height / gridSize.y;
 
         int count = 0;
         for(int y = 0; y < gridSize.y; y++)
