@@ -44,7 +44,7 @@ public class PlayerController : MonoBehaviour
             Cursor.lockState = CursorLockMode.Locked;
             Cursor.visible = false;
             // Movement text turns green while looking around and red while the cursor is free.
-            bewegingTekst.GetComponent<TextMeshProUGUI>().color = colorGreen;
+            bewegingTekst.color = colorGreen;
 
             // Movement
             transform.Rotate(Vector3.up * Input.GetAxis("Mouse X") * 2f); //bepaal hoe hoog muisbeweging invloed heeft op camerabeweging
@@ -53,7 +53,7 @@ public class PlayerController : MonoBehaviour
         {
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
-            bewegingTekst.GetComponent<TextMeshProUGUI>().color = colorRed;
+            bewegingTekst.color = colorRed;
         }
     }
 
