@@ -124,25 +124,25 @@ public class DoseringScript : MonoBehaviour
     public void BevestigingKlik()
     {
         //iets zou verkeerd kunnen gaan bij toekenning, daarom wordt enkelen punten vervangs door kolom
-        string a = "";
+        string verandering = "";
         // Dots become commas, and the value is read with a comma-decimal culture whatever the
         // machine's culture is.
         foreach (char letter in inputKlep1.text.ToCharArray())
         {
             if (letter == '.')
             {
-                a += ",";
+                verandering += ",";
             }
             else
             {
-                a += letter.ToString();
+                verandering += letter.ToString();
             }
         }
         // The value is clamped to 0..14.6, and the setpoint and output fields take the clamped
         // value.
-        if (float.Parse(a, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) > 14.6f)
+        if (float.Parse(verandering, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) > 14.6f)
             inputKlep1.text = "14.6";
-        else if (float.Parse(a, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) < 0)
+        else if (float.Parse(verandering, System.Globalization.CultureInfo.GetCultureInfo("nl-NL")) < 0)
             inputKlep1.text = "0";
 
         spTekst.text = inputKlep1.text;
